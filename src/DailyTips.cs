@@ -13,6 +13,7 @@ namespace ExchangeHealthView
 	public class DailyTips : System.Windows.Forms.Form
 	{
 		 public int counterfade;
+		 public static string tipsUrl="http://www.welrerel.com/products/exchange-health-monitor/exchange-health-monitor-tips.xml";
 		 /// <summary>
 		 /// This is the next opacity that timer2_Tick applies. It starts above the 0.1 set in
 		 /// InitializeComponent.
@@ -312,12 +313,12 @@ namespace ExchangeHealthView
 		 
 		 private void ClosePicBox_MouseHover(Object sender, System.EventArgs e)
 		 {
-		  ClosePicBox.Image=closenormalimage;
+		  ClosePicBox.Image=closehotimage;
 		 } /* ClosePicBox_MouseHover */
 		 
 		 private void ClosePicBox_MouseLeave(Object sender, System.EventArgs e)
 		 {
-		  ClosePicBox.Image=closehotimage;
+		  ClosePicBox.Image=closenormalimage;
 		 } /* ClosePicBox_MouseLeave */
 		 
 		 
@@ -452,7 +453,7 @@ namespace ExchangeHealthView
 		  {
 		   newTip="newtip";
 		   oldTip="oldtip";
-		   XmlTextReader xmlTextReader = new XmlTextReader("http://www.welrerel.com/products/exchange-health-monitor/exchange-health-monitor-tips.xml");
+		   XmlTextReader xmlTextReader = new XmlTextReader(tipsUrl);
 		   xmlTextReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 		   xmlTextReader.MoveToContent();
 		   while (xmlTextReader.Read())
@@ -481,7 +482,7 @@ namespace ExchangeHealthView
 		   {
 		    targetFile="..\\help\\sd.sdf";
 		    tipsWriter = new System.IO.StreamWriter(targetFile);
-		    tipsReader = new XmlTextReader("http://www.welrerel.com/products/exchange-health-monitor/exchange-health-monitor-tips.xml");
+		    tipsReader = new XmlTextReader(tipsUrl);
 		    tipsReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 		    tipsReader.MoveToContent();
 		    while (tipsReader.Read())
