@@ -89,7 +89,6 @@ namespace ExchangeHealthView.Tests
 		  Cursor.Position=new Point(start.X+80, start.Y+30);
 		  Raise(header, "OnMouseMove", e);
 		  Assert.Equal(new Point(start.X+30, start.Y+20), dailyTips.Location);
-		  Raise(label, "OnMouseMove", e);
 		  Raise(label, "OnMouseUp", e);
 		  Cursor.Position=new Point(start.X+100, start.Y+60);
 		  Raise(label, "OnMouseMove", e);
@@ -126,12 +125,13 @@ namespace ExchangeHealthView.Tests
 		  System.ComponentModel.ComponentResourceManager resources=new System.ComponentModel.ComponentResourceManager(typeof(DailyTips));
 		  DailyTips dailyTips=ShowDialog();
 		  PictureBox close=(PictureBox)dailyTips.Controls.Find("ClosePicBox", true)[0];
+		  Func<object, Color> pixel=image => ((Bitmap)image).GetPixel(7, 7);
 		  Raise(close, "OnMouseHover", EventArgs.Empty);
-		  Assert.Equal(((Bitmap)resources.GetObject("CloseHot")).GetPixel(7, 7), ((Bitmap)close.Image).GetPixel(7, 7));
+		  Assert.Equal(pixel(resources.GetObject("CloseHot")), pixel(close.Image));
 		  Raise(close, "OnMouseLeave", EventArgs.Empty);
-		  Assert.Equal(((Bitmap)resources.GetObject("Close")).GetPixel(7, 7), ((Bitmap)close.Image).GetPixel(7, 7));
+		  Assert.Equal(pixel(resources.GetObject("Close")), pixel(close.Image));
 		  Raise(close, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 7, 7, 0));
-		  Assert.Equal(((Bitmap)resources.GetObject("ClosePressed")).GetPixel(7, 7), ((Bitmap)close.Image).GetPixel(7, 7));
+		  Assert.Equal(pixel(resources.GetObject("ClosePressed")), pixel(close.Image));
 		  Raise(close, "OnClick", EventArgs.Empty);
 		  Assert.True(dailyTips.IsDisposed);
 		 } /* ClosePictureFollowsThePointerAndClosesTheDialog */
