@@ -266,6 +266,8 @@ namespace ExchangeHealthView
 		  path.AddLine(lineStart, lineEnd);
 		  path.CloseFigure();
 		  toolTipRegion=new Region(path);
+		  path.Dispose();
+		  this.Region?.Dispose();
 		  this.Region=toolTipRegion;
 		 } /* DailyTips_Paint */
 		 
@@ -359,6 +361,7 @@ namespace ExchangeHealthView
 		  catch(Exception de)
 		  {
 		   System.Diagnostics.Debug.WriteLine("Exception while reading from tipconf.xml :"+de.Message + "\n"+de.StackTrace);
+		   xmlTextReader?.Close();
 		  }
 		  if(tipNumber<1||tipNumber>=18)
 		  {
@@ -449,11 +452,12 @@ namespace ExchangeHealthView
 		  tipsFile=null;
 		  System.IO.StreamWriter tipsWriter=null;
 		  XmlTextReader tipsReader=null;
+		  XmlTextReader xmlTextReader=null;
 		  try
 		  {
 		   newTip="newtip";
 		   oldTip="oldtip";
-		   XmlTextReader xmlTextReader = new XmlTextReader(tipsUrl);
+		   xmlTextReader = new XmlTextReader(tipsUrl);
 		   xmlTextReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 		   xmlTextReader.MoveToContent();
 		   while (xmlTextReader.Read())
@@ -480,12 +484,12 @@ namespace ExchangeHealthView
 			// local line, ignoring case. Other entries are not compared.
 			if (string.Compare(oldTip, newTip, true) != 0)
 		   {
-		    targetFile="..\\help\\sd.sdf";
+		    targetFile="..\\help\\sd.sdf.new";
 		    tipsWriter = new System.IO.StreamWriter(targetFile);
 		    tipsReader = new XmlTextReader(tipsUrl);
 		    tipsReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 		    tipsReader.MoveToContent();
-		    while (tipsReader.Read())
+		    while ((tipsReader.NodeType == System.Xml.XmlNodeType.Element && tipsReader.Name == "tip") || tipsReader.Read())
 		    {
 		     if (tipsReader.NodeType == System.Xml.XmlNodeType.Element)
 		     {
@@ -500,11 +504,16 @@ namespace ExchangeHealthView
 		    }
 		    tipsWriter.Close();
 		    tipsReader.Close();
+		    System.IO.File.Copy(targetFile, tipsFile, true);
+		    System.IO.File.Delete(targetFile);
 		   }
 		  }
 		  catch(Exception de)
 		  {
 		   System.Diagnostics.Debug.WriteLine("Exception while reading from tipconf.xml :"+de.Message + "\n"+de.StackTrace);
+		   xmlTextReader?.Close();
+		   tipsReader?.Close();
+		   tipsWriter?.Close();
 		  }
 		 } /* fetchingTips */
 		 
@@ -552,6 +561,7 @@ namespace ExchangeHealthView
 		  headerBrush=new System.Drawing.Drawing2D.LinearGradientBrush(
 		   startPoint, endPoint, lightColor, darkColor);
 		  e.Graphics.FillRectangle(headerBrush, 0, 0, 275, 23);
+		  headerBrush.Dispose();
 		 } /* tooltippaint */
 		 
 		 
@@ -571,6 +581,7 @@ namespace ExchangeHealthView
 		  footerBrush=new System.Drawing.Drawing2D.LinearGradientBrush(
 		   startPoint, endPoint, lightColor, darkColor);
 		  e.Graphics.FillRectangle(footerBrush, 0, 120, 275, 150);
+		  footerBrush.Dispose();
 		 } /* backgroundpanelpaint */
 		 
 		 
