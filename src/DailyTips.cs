@@ -22,7 +22,7 @@ namespace ExchangeHealthView
 		 private System.Windows.Forms.Label headerlabel;
 		 private System.Windows.Forms.Panel ToolTipHeaderPicBox;
 		 private System.Windows.Forms.Timer timer2;
-		 private System.Windows.Forms.Panel BachGroundpanel;
+		 private System.Windows.Forms.Panel BackgroundPanel;
 		 public System.Windows.Forms.TextBox TooltipTextBox;
 		 private System.Windows.Forms.PictureBox ClosePicBox;
 		 private int mousex;
@@ -69,7 +69,7 @@ namespace ExchangeHealthView
 		 
 		 
 		 /// <summary>
-		 /// ClosePicBox is added to the form before BachGroundpanel, which puts it above the docked
+		 /// ClosePicBox is added to the form before BackgroundPanel, which puts it above the docked
 		 /// panel in the z-order so it stays clickable.
 		 /// </summary>
 		 private void InitializeComponent()
@@ -77,13 +77,13 @@ namespace ExchangeHealthView
 		  System.ComponentModel.ComponentResourceManager resources = null;
 		  this.components=new System.ComponentModel.Container();
 		  resources = new System.ComponentModel.ComponentResourceManager(typeof(DailyTips));
-		  this.BachGroundpanel = new System.Windows.Forms.Panel();
+		  this.BackgroundPanel = new System.Windows.Forms.Panel();
 		  this.ToolTipHeaderPicBox = new System.Windows.Forms.Panel();
 		  this.headerlabel = new System.Windows.Forms.Label();
 		  this.TooltipTextBox = new System.Windows.Forms.TextBox();
 		  this.ClosePicBox = new System.Windows.Forms.PictureBox();
 		  this.timer2 = new System.Windows.Forms.Timer(this.components);
-		  this.BachGroundpanel.SuspendLayout();
+		  this.BackgroundPanel.SuspendLayout();
 		  this.ToolTipHeaderPicBox.SuspendLayout();
 		  ((System.ComponentModel.ISupportInitialize)(this.ClosePicBox)).BeginInit();
 		  this.SuspendLayout();
@@ -109,19 +109,19 @@ namespace ExchangeHealthView
 		  Point textBoxLocation;
 		  Point closeLocation;
 		  panelBackColor=System.Drawing.Color.FromArgb(0, 96, 169);
-		  this.BachGroundpanel.BackColor=panelBackColor;
-		  this.BachGroundpanel.Controls.Add(this.ToolTipHeaderPicBox);
-		  this.BachGroundpanel.Controls.Add(this.TooltipTextBox);
-		  this.BachGroundpanel.Dock=System.Windows.Forms.DockStyle.Fill;
+		  this.BackgroundPanel.BackColor=panelBackColor;
+		  this.BackgroundPanel.Controls.Add(this.ToolTipHeaderPicBox);
+		  this.BackgroundPanel.Controls.Add(this.TooltipTextBox);
+		  this.BackgroundPanel.Dock=System.Windows.Forms.DockStyle.Fill;
 		  panelLocation=new System.Drawing.Point(0, 0);
-		  this.BachGroundpanel.Location=panelLocation;
+		  this.BackgroundPanel.Location=panelLocation;
 		  panelMargin=new System.Windows.Forms.Padding(0);
-		  this.BachGroundpanel.Margin=panelMargin;
-		  this.BachGroundpanel.Name="BachGroundpanel";
+		  this.BackgroundPanel.Margin=panelMargin;
+		  this.BackgroundPanel.Name="BackgroundPanel";
 		  panelSize=new System.Drawing.Size(275, 150);
-		  this.BachGroundpanel.Size=panelSize;
-		  this.BachGroundpanel.TabIndex=2;
-		  this.BachGroundpanel.Paint+=new System.Windows.Forms.PaintEventHandler(this.backgroundpanelpaint);
+		  this.BackgroundPanel.Size=panelSize;
+		  this.BackgroundPanel.TabIndex=2;
+		  this.BackgroundPanel.Paint+=new System.Windows.Forms.PaintEventHandler(this.backgroundpanelpaint);
 		  //
 		  // ToolTipHeaderPicBox
 		  //
@@ -206,7 +206,7 @@ namespace ExchangeHealthView
 		  clientSize=new System.Drawing.Size(275, 150);
 		  this.ClientSize=clientSize;
 		  this.Controls.Add(this.ClosePicBox);
-		  this.Controls.Add(this.BachGroundpanel);
+		  this.Controls.Add(this.BackgroundPanel);
 		  formForeColor=System.Drawing.Color.Black;
 		  this.ForeColor=formForeColor;
 		  this.FormBorderStyle=System.Windows.Forms.FormBorderStyle.None;
@@ -217,8 +217,8 @@ namespace ExchangeHealthView
 		  this.Text="DailyTips";
 		  this.Load+=new System.EventHandler(DailyTips_Load);
 		  this.Paint+=new System.Windows.Forms.PaintEventHandler(DailyTips_Paint);
-		  this.BachGroundpanel.ResumeLayout(false);
-		  this.BachGroundpanel.PerformLayout();
+		  this.BackgroundPanel.ResumeLayout(false);
+		  this.BackgroundPanel.PerformLayout();
 		  this.ToolTipHeaderPicBox.ResumeLayout(false);
 		  this.ToolTipHeaderPicBox.PerformLayout();
 		  ((System.ComponentModel.ISupportInitialize)(this.ClosePicBox)).EndInit();
