@@ -15,13 +15,13 @@ namespace ExchangeHealthView
 		 public int counterfade;
 		 public static string tipsUrl="http://www.welrerel.com/products/exchange-health-monitor/exchange-health-monitor-tips.xml";
 		 /// <summary>
-		 /// This is the next opacity that timer2_Tick applies. It starts above the 0.1 set in
+		 /// This is the next opacity that fadeTimer_Tick applies. It starts above the 0.1 set in
 		 /// InitializeComponent.
 		 /// </summary>
 		 public double opacityValue;
 		 private System.Windows.Forms.Label headerlabel;
 		 private System.Windows.Forms.Panel ToolTipHeaderPicBox;
-		 private System.Windows.Forms.Timer timer2;
+		 private System.Windows.Forms.Timer fadeTimer;
 		 private System.Windows.Forms.Panel BackgroundPanel;
 		 public System.Windows.Forms.TextBox TooltipTextBox;
 		 private System.Windows.Forms.PictureBox ClosePicBox;
@@ -82,7 +82,7 @@ namespace ExchangeHealthView
 		  this.headerlabel = new System.Windows.Forms.Label();
 		  this.TooltipTextBox = new System.Windows.Forms.TextBox();
 		  this.ClosePicBox = new System.Windows.Forms.PictureBox();
-		  this.timer2 = new System.Windows.Forms.Timer(this.components);
+		  this.fadeTimer = new System.Windows.Forms.Timer(this.components);
 		  this.BackgroundPanel.SuspendLayout();
 		  this.ToolTipHeaderPicBox.SuspendLayout();
 		  ((System.ComponentModel.ISupportInitialize)(this.ClosePicBox)).BeginInit();
@@ -194,10 +194,10 @@ namespace ExchangeHealthView
 		  this.ClosePicBox.MouseDown+=new System.Windows.Forms.MouseEventHandler(ClosePicBox_MouseDown);
 		  this.ClosePicBox.MouseHover+=new System.EventHandler(ClosePicBox_MouseHover);
 		  //
-		  // timer2
+		  // fadeTimer
 		  //
-		  this.timer2.Interval=50;
-		  this.timer2.Tick+=new System.EventHandler(timer2_Tick);
+		  this.fadeTimer.Interval=50;
+		  this.fadeTimer.Tick+=new System.EventHandler(fadeTimer_Tick);
 		  scaleDimensions=new SizeF(6f, 13f);
 		  this.AutoScaleDimensions=scaleDimensions;
 		  this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.Font;
@@ -520,7 +520,7 @@ namespace ExchangeHealthView
 		 
 		 private void DailyTips_Load(Object sender, System.EventArgs e)
 		 {
-		  timer2.Start();
+		  fadeTimer.Start();
 		 } /* DailyTips_Load */
 		 
 		 /// <summary>
@@ -528,7 +528,7 @@ namespace ExchangeHealthView
 		 /// total. Each value is applied before it is incremented, so the ninth tick applies 0.2 +
 		 /// 8 × 0.1, about 1.0.
 		 /// </summary>
-		 private void timer2_Tick(System.Object sender, System.EventArgs e)
+		 private void fadeTimer_Tick(System.Object sender, System.EventArgs e)
 		 {
 		  if(this.counterfade<9)
 		  {
@@ -540,9 +540,9 @@ namespace ExchangeHealthView
 		  else
 		  {
 		   this.TooltipTextBox.Visible=true;
-		   this.timer2.Stop();
+		   this.fadeTimer.Stop();
 		  }
-		 } /* timer2_Tick */
+		 } /* fadeTimer_Tick */
 		 
 		 
 		 /// <summary>
