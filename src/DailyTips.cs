@@ -59,11 +59,7 @@ namespace ExchangeHealthView
 		 {
 		  if(components!=null)
 		  {
-		   System.IDisposable disposable=components;
-		   if(disposable!=null)
-		   {
-		    disposable.Dispose();
-		   }
+		   components.Dispose();
 		  }
 		 } /* DisposeComponents */
 		 
@@ -236,13 +232,9 @@ namespace ExchangeHealthView
 		  Region toolTipRegion;
 		  Point lineStart, lineEnd;
 		  System.Drawing.Drawing2D.GraphicsPath path;
-		  Graphics graphics=null;
 		  Rectangle topLeftArc, bottomLeftArc, bottomRightArc, topRightArc;
-		  path=null;
-		  toolTipRegion=null;
 		  height=150;
 		  width=275;
-		  graphics=e.Graphics;
 		  path=new System.Drawing.Drawing2D.GraphicsPath();
 		  topLeftArc=new Rectangle(0, 0, 20, 20);
 		  path.AddArc(topLeftArc, -90.0f, -90.0f);
@@ -335,11 +327,6 @@ namespace ExchangeHealthView
 		  int lineIndex;
 		  string tipsFile=null;
 		  System.Threading.Thread fetchThread=null;
-		  tipsFile=null;
-		  sr=null;
-		  line=null;
-		  xmlWriter=null;
-		  fetchThread=null;
 		  tipNumber=1;
 		  tip="Tips";
 		  try
@@ -373,7 +360,6 @@ namespace ExchangeHealthView
 		   if(System.IO.File.Exists(tipsFile))
 		   {
 		    sr =new System.IO.StreamReader(tipsFile);
-		    line="";
 		    lineIndex=0;
 		    for(; ;)
 		    {
@@ -384,7 +370,7 @@ namespace ExchangeHealthView
 		     }
 		     if(lineIndex==tipNumber)
 		     {
-		      tip=line.ToString();
+		      tip=line;
 		      sr.Close();
 		      break;
 		     }
@@ -447,9 +433,6 @@ namespace ExchangeHealthView
 		 {
 		  string tipsFile, oldTip;
 		  string newTip, targetFile=null;
-		  targetFile=null;
-		  oldTip=null;
-		  tipsFile=null;
 		  System.IO.StreamWriter tipsWriter=null;
 		  XmlTextReader tipsReader=null;
 		  XmlTextReader xmlTextReader=null;
